@@ -234,7 +234,7 @@ public class SF_Antivalent_V1_00
 		InternalState1 = InternalState;
 		InternalState = ACTF.__ACTF(Q_TON_State8005, SF_Antivalent_V1_00.__CONST_WORD_49155, InternalState1);
 		// Ready depends only on whether the state is 0.
-		Ready = ((InternalState == SF_Antivalent_V1_00.__CONST_WORD_0) ^ Main.__CONST_BOOL_1);
+		Ready = ((InternalState == SF_Antivalent_V1_00.__CONST_WORD_0) ^ SF_Antivalent_V1_00.__CONST_BOOL_1);
 		S_AntivalentOut = (InternalState == SF_Antivalent_V1_00.__CONST_WORD_32768);
 		// Worked example: 49153 & 49152 gives 49152, so Error is true. 32772 & 49152 gives 32768,
 		// so Error is false.
