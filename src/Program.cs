@@ -185,7 +185,7 @@ public class SF_Antivalent_V1_00
 			InternalState = ACTF.__ACTF(InternalS_ChannelNC, SF_Antivalent_V1_00.__CONST_WORD_32768, SF_Antivalent_V1_00.__CONST_WORD_32788);
 			InternalState1 = InternalState;
 			InternalState = ACTF.__ACTF(InternalS_ChannelNO, SF_Antivalent_V1_00.__CONST_WORD_32769, InternalState1);
-			Q_TON_State8014 = SF_Antivalent_V1_00.__CONST_BOOL_1;
+			InternalState8014Active = SF_Antivalent_V1_00.__CONST_BOOL_1;
 		}
 		else if (SF_Antivalent_V1_00.__CONST_WORD_49153 == InternalState)
 		{

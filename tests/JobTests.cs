@@ -114,6 +114,15 @@ public class JobTests
 		Assert.False(block.Error);
 	}
 
+	[Theory]
+	[MemberData(nameof(WaitingSteps))]
+	public void TimerRunningOutAsItsStepIsLeftStillSetsTheError(bool nc, bool no, int step, int error, bool validNC, bool validNO, int _)
+	{
+		SF_Antivalent_V1_00 block = Wait(step, nc, no);
+		Assert.Equal(error, Cycle(block, 120, true, validNC, validNO));
+		Assert.False(block.S_AntivalentOut);
+	}
+
 	[Fact]
 	public void ResetAfterAnErrorNeedsNCOpenAndNOClosed()
 	{
