@@ -199,7 +199,7 @@ public class SF_Antivalent_V1_00
 		{
 			InternalState = ACTF.__ACTF(!InternalS_ChannelNC & InternalS_ChannelNO, SF_Antivalent_V1_00.__CONST_WORD_32769, SF_Antivalent_V1_00.__CONST_WORD_32768);
 			InternalState1 = InternalState;
-			InternalState = ACTF.__ACTF(!InternalS_ChannelNC | InternalS_ChannelNO, SF_Antivalent_V1_00.__CONST_WORD_32773, InternalState1);
+			InternalState = ACTF.__ACTF(!InternalS_ChannelNC ^ InternalS_ChannelNO, SF_Antivalent_V1_00.__CONST_WORD_32773, InternalState1);
 		}
 		else if (SF_Antivalent_V1_00.__CONST_WORD_32773 == InternalState)
 		{

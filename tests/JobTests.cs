@@ -94,7 +94,7 @@ public class JobTests
 	public void SafetyDemandDropsTheOutputAtOnce()
 	{
 		SF_Antivalent_V1_00 block = Wait(0x8000, true, false);
-		Assert.Equal(0x8005, Cycle(block, 30, true, false, true));
+		Assert.Equal(0x8001, Cycle(block, 30, true, false, true));
 		Assert.False(block.S_AntivalentOut);
 		Assert.Equal(0x8001, Cycle(block, 40, true, false, true));
 		Assert.False(block.Error);
