@@ -4,10 +4,10 @@ using System.Reflection;
 using Xunit;
 
 /// <summary>
-/// One test a job of ../shared/JOBS.md, each starting the block the way the PLC runtime does. All
-/// tests stand in one class, so they run one at a time on the shared clock PlcRuntime.Time.
+/// Tests of the block, each starting it the way the PLC runtime does. All tests stand in one
+/// class, so they run one at a time on the shared clock PlcRuntime.Time.
 /// </summary>
-public class JobTests
+public class BlockTests
 {
 	/// <summary>
 	/// The waiting steps: the pair that leads into each, its error code, and a pair made valid in
